@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: it draws nothing and runs no physics.
+// Stand-in for the Unity engine: draws nothing, runs no physics.
 global using Vector3 = System.Numerics.Vector3;
 global using Quaternion = System.Numerics.Quaternion;
 using System.Numerics;
