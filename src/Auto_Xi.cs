@@ -47,11 +47,6 @@ public class Auto_Xi : MonoBehaviour
             if (IsAnim) 
             {
                 transform.parent.GetComponent<Animator>().enabled = true;
-
-                if (IsAnim)
-                {
-                    transform.parent.GetComponent<Animator>().enabled = true;
-                }
             }
 
             //相機轉回
