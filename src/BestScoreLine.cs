@@ -12,7 +12,7 @@ public class BestScoreLine : MonoBehaviour
         //将最高分数值显示在第2个子对象的TextMesh组件上
         transform.GetChild(1).GetComponent<TextMesh>().text = "BestScore:" + BestScore.ToString();
         // The score doubles as a z distance, so the marker sits that far down the track.
-        transform.position = new Vector3(0, 0, (float)BestScore);
+        transform.position = new Vector3(0, 0, BestScore);
     }
 
     void OnTriggerEnter(Collider col) 
